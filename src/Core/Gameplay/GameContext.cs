@@ -1,0 +1,10 @@
+namespace Core.Gameplay
+{
+    /// <summary>
+    /// Empty context type.
+    /// </summary>
+    public class GameContext
+    {
+
+    }
+}
