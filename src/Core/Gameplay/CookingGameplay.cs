@@ -32,6 +32,13 @@ namespace Core.Gameplay
 
 		#region Methods
 
+		/// <summary>Sets both instances when the gameplay wakes.</summary>
+		protected override void Awake()
+		{
+			base.Awake();
+			this._instance = this;
+		}
+
 		/// <summary>The process tutorial.</summary>
 		protected override void ProcessTutorial()
 		{

@@ -146,6 +146,12 @@ namespace Core.Gameplay
             }
         }
 
+		/// <summary>Sets the instance when the gameplay wakes.</summary>
+		protected virtual void Awake()
+		{
+			_baseInstance = this;
+		}
+
 		/// <summary>Updates this instance.</summary>
 		public void Update()
 		{

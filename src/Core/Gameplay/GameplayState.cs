@@ -1,0 +1,8 @@
+namespace Core.Gameplay
+{
+    public enum GameplayState
+    {
+        NotStarted = 0,
+        InProgress
+    }
+}

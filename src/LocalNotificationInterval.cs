@@ -1,0 +1,6 @@
+public enum LocalNotificationInterval
+{
+	None = 0,
+	Day,
+	Week
+}
