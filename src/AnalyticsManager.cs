@@ -142,7 +142,7 @@ public class AnalyticsManager : MonoBehaviour
             value = Convert.ToInt64(parms[3]);
             hasValue = true;
         }
-        // Uses the most specific overload whose fields are non-empty. "a::x:5" has an empty label,
+        // Uses the most specific overload whose fields are non-empty. "a:x::5" has an empty label,
         // so it logs only category and action. A missing category or action logs nothing.
         if (!string.IsNullOrEmpty(category) && !string.IsNullOrEmpty(action) && !string.IsNullOrEmpty(label) && hasValue)
         {
