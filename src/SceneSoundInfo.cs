@@ -43,10 +43,10 @@ public class SceneSoundInfo : ScriptableObject
 	public string GetName { get { return name; }	}
 	public float GetTimer { get { return Timer; }	}
 	/// <summary>
-	/// About 70% voice and 30% sfx; with no sfx idle ids it always picks voice, which gives 0 if
-	/// voice is empty too.
+	/// About 70% voice and 30% sfx; with no ids of one kind it always picks the other, which gives 0 if
+	/// that is empty too.
 	/// </summary>
-	public int GetIdleClipId() { return Random.value > 0.3f || sfxIdle.Length < 1 ? GetRandomClipId(TSoundType.VoiceIdle) : GetRandomClipId(TSoundType.SfxIdle); }
+	public int GetIdleClipId() { return Random.value > 0.3f && voiceIdle.Length > 0 || sfxIdle.Length < 1 ? GetRandomClipId(TSoundType.VoiceIdle) : GetRandomClipId(TSoundType.SfxIdle); }
 	public int[] GetIdleSfx { get { return sfxIdle;	}	}
 	public int[] GetIdleVoice { get { return voiceIdle;	}	}
 	public SceneActionSounds[] GetActions { get { return Actions;	}	}

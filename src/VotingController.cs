@@ -112,8 +112,11 @@ public class VotingController : PopupController
     {
         EnableOk();
 
-        // The Android address is used on every platform.
+#if UNITY_IOS
+        var url = LikeGameUrlIOS;
+#else
         var url = LikeGameUrlAndroid;
+#endif
         Application.OpenURL(url);
     }
 

@@ -13,6 +13,11 @@ public class GameplayTests : GameTest
 		{
 			Tutorials++;
 		}
+
+		public void Finish(bool succeed)
+		{
+			InvokeGameplayFinished(succeed);
+		}
 	}
 
 	[Fact]
@@ -55,5 +60,16 @@ public class GameplayTests : GameTest
 		Assert.Equal(1, gameplay.Tutorials);
 		Engine.Run(0.4f);
 		Assert.Equal(2, gameplay.Tutorials);
+	}
+
+	[Fact]
+	public void FinishedGameplayReportsItsOutcome()
+	{
+		var gameplay = new GameObject("Gameplay").AddComponent<CountingGameplay>();
+		var outcomes = new List<bool>();
+		gameplay.OnGameplayFinished += outcomes.Add;
+		gameplay.Finish(false);
+		gameplay.Finish(true);
+		Assert.Equal(new[] { false, true }, outcomes);
 	}
 }

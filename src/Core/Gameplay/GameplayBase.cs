@@ -131,7 +131,7 @@ namespace Core.Gameplay
         {
             if (OnGameplayFinished != null)
             {
-                OnGameplayFinished(true);
+                OnGameplayFinished(succeed);
             }
         }
 
