@@ -36,7 +36,7 @@ public class PopupManager : MonoBehaviour
     /// Counts main menu visits after an animal was just opened; the rating popup is queued on the
     /// third.
     /// </summary>
-    int _voterConter;
+    int _voteCounter;
 
     string _animalId;
 
@@ -56,14 +56,14 @@ public class PopupManager : MonoBehaviour
             OpenNextPopup();
             if (FeedPlayerProgress.Instance.animals.Any(o => o.isJustOpened))
             {
-                _voterConter++;
+                _voteCounter++;
             }
             // Example: three qualifying visits take the count from 0 to 3, queue Vote and reset
             // it.
-            if (_voterConter > 2)
+            if (_voteCounter > 2)
             {
                 AddPopupToQueue(TPopupType.Vote, new PopupController.ShowInfo());
-                _voterConter = 0;
+                _voteCounter = 0;
             }
         }
     }
