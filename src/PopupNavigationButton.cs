@@ -15,12 +15,12 @@ public class PopupNavigationButton : MonoBehaviour
     void Start()
     {
         // A Button is added when none exists, so the click listener always has a target.
-        var _button = GetComponent<Button>();
-        if (_button == null)
+        var button = GetComponent<Button>();
+        if (button == null)
         {
-            _button = gameObject.AddComponent<Button>();
+            button = gameObject.AddComponent<Button>();
         }
-        _button.onClick.AddListener(OpenPopup);
+        button.onClick.AddListener(OpenPopup);
 
         // The container is read once here; a container that appears after Start is not seen by
         // OpenPopup.
