@@ -48,7 +48,7 @@ public class SoundLoader : MonoBehaviour
         int CodeAudioInt = 0;
         // Names shorter than three characters throw here, outside the try, so they skip the naming
         // message below.
-        string identificator = clipname.Substring(clipname.Length - 3, 3).ToLower();
+        string langSuffix = clipname.Substring(clipname.Length - 3, 3).ToLower();
 
         try
         {
@@ -56,11 +56,11 @@ public class SoundLoader : MonoBehaviour
             // Leading zeros vanish, so "00123" and "123xx" both give 123.
             CodeAudioInt = int.Parse(CodeAudio);
             var langs = LanguageManager.Instance.GetSupportedLanguages();
-            if (identificator.StartsWith("_"))
+            if (langSuffix.StartsWith("_"))
             {
                 foreach (var t in langs)
                 {
-                    if (identificator.Substring(1, 2).Equals(t.languageCode))
+                    if (langSuffix.Substring(1, 2).Equals(t.languageCode))
                     {
                         id_lang = t.languageCode;
                     }
